@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Dalnoren
+{
+    /// <summary>
+    /// Marker component with no members.
+    /// </summary>
+    public class BrushTip : MonoBehaviour
+    {
+    }
+}
