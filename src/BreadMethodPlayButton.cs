@@ -50,7 +50,7 @@ namespace Dalnoren
 
             if (!_isStarted)
             {
-                source.clip = Localization.Locale == Language.Greek ? greekMessage : englishMessage;
+                source.clip = Localization.Locale == Locale.Greek ? greekMessage : englishMessage;
                 _isStarted = true;
                 // Stop rewinds to the start, so the new clip plays from the beginning rather than
                 // resuming.

@@ -2,7 +2,6 @@ using Dalnoren.Extensions;
 using Dalnoren.Game;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.U2D;
 
 namespace Dalnoren
 {

@@ -10,7 +10,7 @@ namespace Dalnoren
         protected override void OnClick()
         {
             // Before the tutorial the intro video plays. Afterwards, the panels slide in instead.
-            if (Preferences.LevelProgress <= Preferences.Progress.BeforeTutorial)
+            if (Preferences.LevelProgress <= Preferences.Progress.None)
             {
                 SceneManager.LoadScene("Intro Video");
             }

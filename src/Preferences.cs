@@ -19,12 +19,14 @@ namespace Dalnoren
             Epilogue = 7
         }
         
+        /// <summary>
+        /// Stored as an int under the "LevelProgress" key. Returns None when nothing has been saved
+        /// yet.
+        /// </summary>
         public static Progress LevelProgress
         {
-            get { return Progress.Epilogue; }
-            set
-            {
-            }
+            get { return (Progress) PlayerPrefs.GetInt("LevelProgress", 0); }
+            set { PlayerPrefs.SetInt("LevelProgress", (int) value); }
         }
         
         /// <summary>

@@ -34,13 +34,13 @@ namespace Dalnoren.Extensions {
         public static Vector2 Vec2(float x, float y) => new Vector2(x, y);
         public static Vector2 Vec2(Vector2 xy) => new Vector2(xy.x, xy.y);
 
-        public static Vector3 Vec3(float value) => new Vector3(value, value, value);
+        public static Vector3 Vec3(this float value) => new Vector3(value, value, value);
         public static Vector3 Vec3(float x, float y, float z) => new Vector3(x, y, z);
         public static Vector3 Vec3(Vector3 xyz) => new Vector3(xyz.x, xyz.y, xyz.z);
         /// <summary>
         /// Typically used with xy() to replace only z while keeping the position in the plane.
         /// </summary>
-        public static Vector3 Vec3(Vector2 xy, float z) => new Vector3(xy.x, xy.y, z);
+        public static Vector3 Vec3(this Vector2 xy, float z) => new Vector3(xy.x, xy.y, z);
         /// <summary>
         /// The vector argument fills the trailing components; for example, Vec3(1, (2, 3)) gives
         /// (1, 2, 3).

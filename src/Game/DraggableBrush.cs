@@ -1,7 +1,6 @@
 using Dalnoren.Extensions;
 using Dalnoren.Game.Game3;
 using UnityEngine;
-using UnityEngine.UIElements;
 
 namespace Dalnoren.Game
 {

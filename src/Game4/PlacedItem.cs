@@ -1,6 +1,5 @@
 using UnityEngine;
 using Dalnoren.Game;
-using UnityEngine.Rendering;
 
 namespace Dalnoren.Game4
 {
