@@ -74,9 +74,9 @@ namespace Dalnoren
         public void Update()
         {
             // Uses scaled time, so the slide halts while the game is paused.
-            _motion.Update(Time.deltaTime);
             if (_motion.Status == MotionStatus.Pending)
             {
+                _motion.Update(Time.deltaTime);
                 var t = transform;
                 t.position = new Vector3(_motion.Current.x, _motion.Current.y, t.position.z);
             }
