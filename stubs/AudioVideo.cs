@@ -24,10 +24,11 @@ namespace UnityEngine
         public Audio.AudioMixerGroup outputAudioMixerGroup { get => m_Output; set => m_Output = value; }
         public bool isPlaying { get; private set; }
 
-        /// <summary>Plays the clip from the start, or resumes it where Pause left it.</summary>
+        /// <summary>Plays the clip from the start (again, if it was playing), or resumes it where Pause left it.</summary>
         public void Play()
         {
             if (m_Clip == null) return;
+            if (isPlaying) m_Time = 0;
             isPlaying = true;
         }
 

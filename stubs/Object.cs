@@ -251,6 +251,8 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+
+        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(r => ReferenceEquals(r.m_Owner, this));
     }
 
     public class YieldInstruction { }

@@ -49,8 +49,8 @@ namespace Dalnoren.Game
 
             if (IsSolved)
             {
-                // message is passed to the narrator even when it is null.
-                GameControl.Narrator.Play(message, delay);
+                if (message != null)
+                    GameControl.Narrator.Play(message, delay);
                 if (_trigger != null)
                     _trigger.OnTrigger();
 

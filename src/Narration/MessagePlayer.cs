@@ -84,6 +84,7 @@ namespace Dalnoren.Narration
             // An interrupted group is reset and silenced here, and its triggers are not fired.
             if (_isPlaying)
             {
+                StopAllCoroutines();
                 if (_currentMessageGroup != null)
                 {
                     _currentMessageGroup.ResetMessages();
@@ -115,14 +116,13 @@ namespace Dalnoren.Narration
 
             foreach (char c in message)
             {
-                if (char.IsWhiteSpace(c) && !inWord)
-                {
-                    inWord = true;
-                    wordCount++;
-                }
-                else if (inWord)
+                if (char.IsWhiteSpace(c))
                 {
                     inWord = false;
+                }
+                else if (!inWord)
+                {
+                    inWord = true;
                     wordCount++;
                 }
             }
