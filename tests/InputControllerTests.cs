@@ -55,22 +55,6 @@ namespace Dalnoren.Tests
             });
         }
 
-        static void Near(Vector3 expected, Vector3 actual)
-        {
-            Assert.Equal(expected.x, actual.x, 4);
-            Assert.Equal(expected.y, actual.y, 4);
-            Assert.Equal(expected.z, actual.z, 4);
-        }
-
-        static void Click(float x, float y)
-        {
-            PointAt(x, y);
-            Input.SetMouseButton(0, true);
-            Host.Frame();
-            Input.SetMouseButton(0, false);
-            Host.Frame();
-        }
-
         [Fact]
         public void ClicksDragsAndTooltips()
         {
@@ -90,7 +74,7 @@ namespace Dalnoren.Tests
             Host.Frame();
             Assert.Equal(new Vector3(from.x, 0, -0.75f), back.transform.position);
 
-            Click(0, 3);
+            ClickAt(0, 3);
             Assert.True(_clothes.activeSelf);
             Assert.False(_wardrobe.activeSelf);
 
@@ -130,7 +114,7 @@ namespace Dalnoren.Tests
             Time.timeScale = 0.4f;
             Frames(2);
             Assert.Equal("", Tooltip);
-            Click(0, 3);
+            ClickAt(0, 3);
             Assert.False(_clothes.activeSelf);
 
             Time.timeScale = 1;
@@ -138,11 +122,11 @@ namespace Dalnoren.Tests
             PointAt(1, -3);
             Frames(2);
             Assert.Equal("", Tooltip);
-            Click(0, 3);
+            ClickAt(0, 3);
             Assert.False(_clothes.activeSelf);
 
             Host.PointerOverUI = false;
-            Click(0, 3);
+            ClickAt(0, 3);
             Assert.True(_clothes.activeSelf);
         }
 
@@ -162,10 +146,10 @@ namespace Dalnoren.Tests
             Frames(2);
             Assert.Equal("Κανάτα", Tooltip);
 
-            Click(4, 3);
+            ClickAt(4, 3);
             Assert.Equal(0, _counter.clicks);
             _counter.on = true;
-            Click(4, 3);
+            ClickAt(4, 3);
             Assert.Equal(1, _counter.clicks);
         }
     }

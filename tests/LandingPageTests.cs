@@ -94,12 +94,6 @@ namespace Dalnoren.Tests
             Host.Set(home, "scene", "Menu");
         });
 
-        static void Open(string scene)
-        {
-            SceneManager.LoadScene(scene);
-            Host.Frame();
-        }
-
         static void ClickHome()
         {
             Host.Click(Object.FindObjectOfType<GoToSceneButtonInGame>().gameObject);

@@ -68,28 +68,6 @@ namespace Dalnoren.Tests
             return Add<DraggablePattern>(go, ("broadCollider", broad), ("narrowCollider", narrow), ("applyRotation", true), ("applyScale", true));
         }
 
-        static void DragAndHold(Vector2 from, Vector2 to)
-        {
-            PointAt(from.x, from.y);
-            Input.SetMouseButton(0, true);
-            Host.Frame();
-            PointAt(to.x, to.y);
-            Frames(2);
-            Input.SetMouseButton(0, false);
-            Host.Frame();
-        }
-
-        static void ClickAt(float x, float y)
-        {
-            PointAt(x, y);
-            Input.SetMouseButton(0, true);
-            Host.Frame();
-            Input.SetMouseButton(0, false);
-            Host.Frame();
-        }
-
-        static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 1e-3f, $"{expected} != {actual}");
-
         static Color ColorOf(Component c) => c.GetComponent<SpriteRenderer>().color;
 
         DraggablePattern[] Placed() => _pot.GetComponentsInChildren<DraggablePattern>();
@@ -102,7 +80,7 @@ namespace Dalnoren.Tests
                 .GetField("patterns", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_palette);
             Assert.Equal(new[] { _star, _dot }, collected);
 
-            DragAndHold(new Vector2(-6, -3), new Vector2(0, -0.186f));
+            Drag(new Vector2(-6, -3), new Vector2(0, -0.186f), 2);
             var placed = Assert.Single(Placed());
             Assert.False(placed.original);
             Near(new Vector3(0, 0, 6), placed.transform.localPosition);
@@ -130,12 +108,12 @@ namespace Dalnoren.Tests
         public void OffThePotNothingIsPlacedAndPlacedCopiesAreRespacedAtTheLimit()
         {
             Build();
-            DragAndHold(new Vector2(-6, -3), new Vector2(6, 3));
+            Drag(new Vector2(-6, -3), new Vector2(6, 3), 2);
             Assert.Empty(Placed());
             Assert.False(_ready.activeSelf);
             Assert.Equal(new Vector3(-6, -3, 0), _star.transform.position);
 
-            for (int i = 0; i < 3; i++) DragAndHold(new Vector2(-6, -3), new Vector2(0, -0.186f));
+            for (int i = 0; i < 3; i++) Drag(new Vector2(-6, -3), new Vector2(0, -0.186f), 2);
             var placed = Placed();
             Assert.Equal(3, placed.Length);
             Assert.Equal(6, placed[0].transform.localPosition.z, 3);

@@ -82,35 +82,13 @@ namespace Dalnoren.Tests
             return Add<PaintablePattern>(go, ("spriteAfterPaint", new Sprite()));
         }
 
-        static void DragAndHold(Vector2 from, Vector2 to)
-        {
-            PointAt(from.x, from.y);
-            Input.SetMouseButton(0, true);
-            Host.Frame();
-            PointAt(to.x, to.y);
-            Frames(2);
-            Input.SetMouseButton(0, false);
-            Host.Frame();
-        }
-
-        static void ClickAt(float x, float y)
-        {
-            PointAt(x, y);
-            Input.SetMouseButton(0, true);
-            Host.Frame();
-            Input.SetMouseButton(0, false);
-            Host.Frame();
-        }
-
-        static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 1e-4f, $"{expected} != {actual}");
-
         DraggablePatternNew PaletteCopy() => _palette.transform.GetChild(_palette.transform.childCount - 1).GetComponent<DraggablePatternNew>();
 
         [Fact]
         public void PatternDraggedOntoThePotTurnsSnapsIsMaskedAndThePotCanBeFinished()
         {
             Build();
-            DragAndHold(new Vector2(-6, -3), new Vector2(0, 1));
+            Drag(new Vector2(-6, -3), new Vector2(0, 1), 2);
 
             var copy = PaletteCopy();
             Assert.NotSame(_wave, copy);
@@ -138,14 +116,14 @@ namespace Dalnoren.Tests
         public void DroppedOutsideThePatternGoesAndTheHandleOrNeckChangesIt()
         {
             Build();
-            DragAndHold(new Vector2(-6, -3), new Vector2(6, 3));
+            Drag(new Vector2(-6, -3), new Vector2(6, 3), 2);
             Assert.True(_wave == null);
             Assert.Single(Object.FindObjectsOfType<DraggablePatternNew>());
             Assert.True(PaletteCopy().isOriginal);
             Assert.False(_ready.activeSelf);
 
             Build();
-            DragAndHold(new Vector2(-6, -3), new Vector2(4, 0));
+            Drag(new Vector2(-6, -3), new Vector2(4, 0), 2);
             Assert.True(_handlePaint.gameObject.activeSelf);
             Assert.False(_paint.gameObject.activeSelf);
             Assert.True(_handleCollider.enabled);
@@ -154,7 +132,7 @@ namespace Dalnoren.Tests
             Near(Turned10 * new Vector3(1, 0, 0), _wave.transform.rotation * new Vector3(1, 0, 0));
 
             Build(snap: false);
-            DragAndHold(new Vector2(-6, -3), new Vector2(0, 1.5f));
+            Drag(new Vector2(-6, -3), new Vector2(0, 1.5f), 2);
             Near(new Vector3(1.5f, 1.5f, 1.5f), _wave.transform.localScale);
         }
 
@@ -164,7 +142,7 @@ namespace Dalnoren.Tests
             Build();
             Assert.True(_blueSelected.activeSelf);
             Assert.False(_redSelected.activeSelf);
-            DragAndHold(new Vector2(-6, -3), new Vector2(0, 1));
+            Drag(new Vector2(-6, -3), new Vector2(0, 1), 2);
 
             ClickAt(-6, 3);
             Assert.True(_redSelected.activeSelf);
@@ -197,7 +175,7 @@ namespace Dalnoren.Tests
             Host.Frame();
             Assert.Equal(Blue, _paint.GetComponent<SpriteRenderer>().color);
 
-            DragAndHold(new Vector2(0, 1), new Vector2(4, 0));
+            Drag(new Vector2(0, 1), new Vector2(4, 0), 2);
             Assert.Equal(Blue, _handlePaint.GetComponent<SpriteRenderer>().color);
         }
     }

@@ -38,12 +38,6 @@ namespace Dalnoren.Tests
             });
         }
 
-        static void Open(string scene)
-        {
-            SceneManager.LoadScene(scene);
-            Host.Frame();
-        }
-
         [Fact]
         public void MusicCursorAndKeptObjectsLastWhileEachSceneSetsItsOwnScore()
         {

@@ -21,7 +21,12 @@ namespace Dalnoren.Tests
         protected static void Load(Action build, string name = "Test")
         {
             Host.Scene(name, build);
-            SceneManager.LoadScene(name);
+            Open(name);
+        }
+
+        protected static void Open(string scene)
+        {
+            SceneManager.LoadScene(scene);
             Host.Frame();
         }
 
@@ -54,17 +59,29 @@ namespace Dalnoren.Tests
 
         protected static void PointAt(float x, float y) => Input.mousePosition = new Vector3(960 + 108 * x, 540 + 108 * y, 0);
 
-        /// <summary>Press at one world point, move to another over a frame, release.</summary>
-        protected static void Drag(Vector2 from, Vector2 to)
+        /// <summary>Press at one world point, move to another and hold there for some frames, release.</summary>
+        protected static void Drag(Vector2 from, Vector2 to, int holdFrames = 1)
         {
             PointAt(from.x, from.y);
             Input.SetMouseButton(0, true);
             Host.Frame();
             PointAt(to.x, to.y);
+            Frames(holdFrames);
+            Input.SetMouseButton(0, false);
+            Host.Frame();
+        }
+
+        protected static void ClickAt(float x, float y)
+        {
+            PointAt(x, y);
+            Input.SetMouseButton(0, true);
             Host.Frame();
             Input.SetMouseButton(0, false);
             Host.Frame();
         }
+
+        protected static void Near(Vector3 expected, Vector3 actual) =>
+            Assert.True(Vector3.Distance(expected, actual) < 1e-4f, $"{expected} != {actual}");
 
         protected static void Press(KeyCode key)
         {
