@@ -282,7 +282,6 @@ namespace UnityEngine
     {
         internal readonly Type[] m_Types;
         public RequireComponent(Type requiredComponent) { m_Types = new[] { requiredComponent }; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Types = new[] { requiredComponent, requiredComponent2 }; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
