@@ -281,16 +281,9 @@ namespace UnityEngine
             foreach (var pair in map)
                 if (pair.Value is Component c && c is not Transform)
                     FillSerialized(c, 0);
-            var cloned = Tree(root).SelectMany(g => g.m_Components).Where(c => c is not Transform).ToList();
-            if (building != null) building.AddRange(cloned);
-            else if (root.activeInHierarchy) ActiveChangedFromNothing(root);
+            if (building != null) building.AddRange(Tree(root).SelectMany(g => g.m_Components).Where(c => c is not Transform));
+            else ActiveChanged(root, false);
             return (T)map[original];
-        }
-
-        static void ActiveChangedFromNothing(GameObject root)
-        {
-            root.m_ActiveSelf = false;
-            root.SetActive(true);
         }
 
         // ---- destruction ----------------------------------------------------------------

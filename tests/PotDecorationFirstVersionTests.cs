@@ -133,9 +133,7 @@ namespace Dalnoren.Tests
             Assert.False(Cursor.visible);
             ClickAt(0, 1);
             Assert.Equal(Green, ColorOf(_wave));
-            Input.SetMouseButton(1, true);
-            Host.Frame();
-            Input.SetMouseButton(1, false);
+            PressButton(1);
             Assert.Equal(new Vector3(6, -3, 0), _brush.transform.position);
             Assert.True(Cursor.visible);
 

@@ -155,9 +155,7 @@ namespace Dalnoren.Tests
             Near(new Vector3(0, 1, 0), _brush.transform.position);
             Assert.Equal(Red, _paint.GetComponent<SpriteRenderer>().color);
             Near(new Vector2(0, 1), (Vector2)_wave.transform.position);
-            Input.SetMouseButton(1, true);
-            Host.Frame();
-            Input.SetMouseButton(1, false);
+            PressButton(1);
             Assert.Equal(new Vector3(6, -3, 0), _brush.transform.position);
             Assert.True(Cursor.visible);
 

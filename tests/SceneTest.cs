@@ -74,14 +74,19 @@ namespace Dalnoren.Tests
         protected static void ClickAt(float x, float y)
         {
             PointAt(x, y);
-            Input.SetMouseButton(0, true);
-            Host.Frame();
-            Input.SetMouseButton(0, false);
+            PressButton(0);
             Host.Frame();
         }
 
         protected static void Near(Vector3 expected, Vector3 actual) =>
             Assert.True(Vector3.Distance(expected, actual) < 1e-4f, $"{expected} != {actual}");
+
+        protected static void PressButton(int button)
+        {
+            Input.SetMouseButton(button, true);
+            Host.Frame();
+            Input.SetMouseButton(button, false);
+        }
 
         protected static void Press(KeyCode key)
         {

@@ -30,13 +30,6 @@ namespace Dalnoren.Tests
 
         ScorePop[] PopClones() => Object.FindObjectsOfType<ScorePop>().Where(p => p != _pop).ToArray();
 
-        static void ClickMouse()
-        {
-            Input.SetMouseButton(0, true);
-            Host.Frame();
-            Input.SetMouseButton(0, false);
-        }
-
         [Fact]
         public void PointsCountWithARisingPopAndTheScoreScreenLeadsOn()
         {
@@ -106,10 +99,10 @@ namespace Dalnoren.Tests
 
             BuildPanel();
             Seconds(0.5f);
-            ClickMouse();
+            PressButton(0);
             Assert.True(panel.activeSelf);
             Seconds(0.5f);
-            ClickMouse();
+            PressButton(0);
             Assert.False(panel.activeSelf);
             Assert.True(hint.activeSelf);
 
