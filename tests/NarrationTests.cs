@@ -127,6 +127,25 @@ namespace Dalnoren.Tests
         }
 
         [Fact]
+        public void AGroupWithoutMessagesAskedTwiceStartsNothing()
+        {
+            MessageGroup empty = null;
+            Load(() =>
+            {
+                _rig = GameRig.Build();
+                empty = Group("Empty");
+                Go("No Message", empty.gameObject);
+            });
+
+            _rig.Narrator.Play(empty);
+            _rig.Narrator.Play(empty);
+            Frames(1);
+            Assert.False(Panel.activeSelf);
+            Assert.False(_done.activeSelf);
+            Assert.Equal("Test", ActiveScene);
+        }
+
+        [Fact]
         public void TheTestButtonPlaysTheFirstGroup()
         {
             GameObject button = null;

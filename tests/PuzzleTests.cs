@@ -16,13 +16,14 @@ namespace Dalnoren.Tests
         PuzzleGroup _group, _otherGroup;
         GameObject _left, _middle, _right, _stranger;
 
-        void Build(bool withOtherPuzzle = false)
+        void Build(bool withOtherPuzzle = false, Vector2 groupAt = default)
         {
             Load(() =>
             {
                 GameRig.Build();
                 _label = Go("Label", null, typeof(RectTransform)).AddComponent<Text>();
                 _group = Go("Puzzle").AddComponent<PuzzleGroup>();
+                _group.transform.position = groupAt;
                 _left = Piece("Left", _group, new Vector2(0, 0), -1);
                 _middle = Piece("Middle", _group, new Vector2(0, -3), 0);
                 _right = Piece("Right", _group, new Vector2(4, -3), 1);
@@ -63,6 +64,17 @@ namespace Dalnoren.Tests
             Assert.Same(_group.transform.GetChild(0), _right.transform.parent);
             Assert.Same(_right.transform.parent, combined.parent);
             Assert.Equal("SOLVED!", _label.text);
+        }
+
+        [Fact]
+        public void AGroupAwayFromTheOriginMergesItsPiecesWhereTheyWereDropped()
+        {
+            Build(groupAt: new Vector2(1.5f, -1));
+            Drag(new Vector2(0, -3), new Vector2(0, 0));
+            Frames(1);
+            Assert.NotSame(_group.transform, _middle.transform.parent);
+            Near(Vector3.zero, _left.transform.position);
+            Near(Vector3.zero, _middle.transform.position);
         }
 
         [Fact]

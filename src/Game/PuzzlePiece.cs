@@ -75,7 +75,7 @@ namespace Dalnoren.Game
             if (CombinationCacheList.Count <= 1)
                 return;
 
-            // Children get zero local position before reparenting, so they all sit at the new
+            // Children get zero local position after reparenting, so they all sit at the new
             // object's origin. Placing the combined object at the pieces' average position then
             // moves them all to that point.
             var combine = new GameObject("Combined Piece");
@@ -85,8 +85,8 @@ namespace Dalnoren.Game
                 var pieceTransform = piece.transform;
                 averagePosition += pieceTransform.position;
                 Group.AllPieces.Remove(piece);
-                pieceTransform.localPosition = Vector3.zero;
                 pieceTransform.parent = combine.transform;
+                pieceTransform.localPosition = Vector3.zero;
                 // The component and body are removed but the GameObject is kept as a child of the
                 // combined piece.
                 Destroy(piece);

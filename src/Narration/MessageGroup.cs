@@ -47,7 +47,7 @@ namespace Dalnoren.Narration
 
         public bool MoveToNext()
         {
-            if (_currentIndex >= 0)
+            if (_currentIndex >= 0 && _currentIndex < _messages.Count)
             {
                 StopMessage(_currentIndex);
             }
