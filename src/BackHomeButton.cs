@@ -23,10 +23,9 @@ namespace Dalnoren
 
         void Update()
         {
-            // pauseMenu is dereferenced here without the null check that Show and Hide make.
             if (IsInteractable && Input.GetKeyDown(KeyCode.Escape))
             {
-                if (pauseMenu.isActiveAndEnabled)
+                if (pauseMenu != null && pauseMenu.isActiveAndEnabled)
                 {
                     Hide();
                 }

@@ -23,6 +23,7 @@ namespace Dalnoren
         /// </summary>
         protected override void OnDisable()
         {
+            base.OnDisable();
             source.Pause();
             _isPlaying = false;
             _isStarted = false;

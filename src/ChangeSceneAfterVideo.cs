@@ -40,6 +40,7 @@ namespace Dalnoren
             {
                 _player.Stop();
                 SceneManager.LoadScene(scene);
+                return;
             }
 
             // When not automatic, the video holds on the stopAt frame until a left click.

@@ -40,8 +40,8 @@ namespace Dalnoren
         void Awake()
         {
             // A newer GameControl replaces the old one. Destroy(_instance) removes only the old
-            // component, not its GameObject.
-            if (_instance != null)
+            // component, not its GameObject. An instance already found lazily is this one and stays.
+            if (_instance != null && _instance != this)
             {
                 Destroy(_instance);
                 Debug.LogWarning("Prior Game instance is destroyed.");

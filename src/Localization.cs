@@ -20,7 +20,7 @@ namespace Dalnoren
                 }
 
                 // A lazy lookup can create or find the instance before its own Awake runs. That
-                // Awake then sees a set _instance and destroys itself.
+                // Awake then finds itself in _instance and keeps itself.
                 _instance = FindObjectOfType<Localization>();
                 if (_instance != null)
                 {
@@ -41,7 +41,7 @@ namespace Dalnoren
         
         void Awake()
         {
-            if (_instance != null)
+            if (_instance != null && _instance != this)
             {
                 // Only the component is destroyed, so a duplicate's GameObject stays in the scene.
                 Destroy(this);

@@ -47,8 +47,8 @@ namespace Dalnoren
         }
 
         /// <summary>
-        /// Called on arrival at _nodeIndex. The last node's phase is still applied before this
-        /// returns false, and the caller then destroys the navigator.
+        /// Called on arrival at _nodeIndex. The last node's phase, position and activations are
+        /// still applied before this returns false, and the caller then destroys the navigator.
         /// </summary>
         private bool MoveNextNode()
         {
@@ -64,14 +64,22 @@ namespace Dalnoren
                 target.Phase = node.phase;
             }
 
+            var targetTransform = target.transform;
+            targetTransform.position = node.Position;
+            targetTransform.rotation = node.Rotation;
+
+            if (node.activateThese != null)
+            {
+                foreach (var go in node.activateThese)
+                {
+                    go.SetActive(true);
+                }
+            }
+
             if (!HasNextNode)
             {
                 return false;
             }
-
-            var targetTransform = target.transform;
-            targetTransform.position = node.Position;
-            targetTransform.rotation = node.Rotation;
 
             var next = NextNode;
             // The multiplier carries over to all later segments. For example, 2 and then 0.5
@@ -88,14 +96,6 @@ namespace Dalnoren
             // on.
             _previousNodeTime += node.delay;
             _nextNodeTime += node.delay;
-
-            if (node.activateThese != null)
-            {
-                foreach (var go in node.activateThese)
-                {
-                    go.SetActive(true);
-                }
-            }
 
             return true;
         }

@@ -15,7 +15,7 @@ namespace Dalnoren
                 return;
             }
 
-            s_firstTime = true;
+            s_firstTime = false;
 
             Refresh();
         }

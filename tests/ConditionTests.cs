@@ -147,7 +147,7 @@ namespace Dalnoren.Tests
         {
             TriggerTrigger chain = null;
             AutoActivator auto = null;
-            GameObject stage = null, lamp = null, shadow = null;
+            GameObject stage = null, lamp = null, shadow = null, sign = null, curtain = null;
             Behaviour light = null, speaker = null;
             Load(() =>
             {
@@ -164,7 +164,13 @@ namespace Dalnoren.Tests
                 var blank = Add<ChangeSceneTrigger>(go, ("scene", " "));
                 chain = go.AddComponent<TriggerTrigger>();
                 chain.triggers = new() { chain, activator, blank };
+                sign = Go("Sign");
+                curtain = Go("Curtain");
+                Add<AutoActivator>(Go("Idle"), ("activateObjects", new[] { sign }), ("deactivateObjects", new[] { curtain })).enabled = false;
             });
+            // A disabled AutoActivator still sets its objects to the off state at Awake.
+            Assert.False(sign.activeSelf);
+            Assert.True(curtain.activeSelf);
             Assert.False(stage.activeSelf);
             Assert.False(lamp.activeSelf);
             Assert.True(shadow.activeSelf);

@@ -15,10 +15,12 @@ namespace Dalnoren.Tests
         AudioSource _title;
         readonly AudioClip _greekTitle = GameRig.Clip("title el", 10), _englishTitle = GameRig.Clip("title en", 10);
 
-        void BuildLanguageMenu()
+        void BuildLanguageMenu(bool sceneLocale = false)
         {
             Load(() =>
             {
+                // The poster reads the language in its Awake, before the scene's Localization awakes.
+                if (sceneLocale) Add<LocalizedImage>(Go("Poster", null, typeof(SpriteRenderer)), ("applyToSpriteRenderer", true));
                 var title = Go("Title Audio", null, typeof(AudioSource));
                 _title = title.GetComponent<AudioSource>();
                 var player = Add<TitleAudioPlayer>(title, ("greek", _greekTitle), ("english", _englishTitle));
@@ -26,6 +28,7 @@ namespace Dalnoren.Tests
                 _english = LanguageButton("English", Locale.English, player);
                 _greek.otherButton = _english;
                 _english.otherButton = _greek;
+                if (sceneLocale) Go("Locale").AddComponent<Localization>();
             });
         }
 
@@ -61,6 +64,16 @@ namespace Dalnoren.Tests
             Assert.True(_english.background.enabled);
             Assert.False(_greek.background.enabled);
             Assert.Same(_englishTitle, _title.clip);
+
+            // A Localization in the scene loads the saved language though a script read it first.
+            Object.DestroyImmediate(Object.FindObjectOfType<Localization>().gameObject);
+            BuildLanguageMenu(sceneLocale: true);
+            Assert.True(_english.background.enabled);
+
+            // Only the first title player plays on its own.
+            Load(() => _title = Add<TitleAudioPlayer>(Go("Title Audio", null, typeof(AudioSource)),
+                ("greek", _greekTitle), ("english", _englishTitle)).GetComponent<AudioSource>());
+            Assert.Null(_title.clip);
         }
 
         GameRig _rig;

@@ -13,10 +13,17 @@ namespace Dalnoren.Tests
         GameRig _rig;
         ScorePop _pop;
 
-        void Build(Action more = null)
+        /// <summary>A script that reads GameControl in its Awake, before GameControl's own Awake.</summary>
+        class EarlyReader : MonoBehaviour
+        {
+            void Awake() => _ = GameControl.Instance;
+        }
+
+        void Build(Action more = null, bool earlyReader = false)
         {
             Load(() =>
             {
+                if (earlyReader) Go("Early Reader").AddComponent<EarlyReader>();
                 _rig = GameRig.Build(maxScore: 6);
                 _pop = _rig.Canvas.transform.GetComponentInChildren<ScorePop>();
                 _pop.transform.position = new Vector3(4, 3, 0);
@@ -34,7 +41,7 @@ namespace Dalnoren.Tests
         public void PointsCountWithARisingPopAndTheScoreScreenLeadsOn()
         {
             ShowScoreTrigger trigger = null;
-            Build(() => trigger = Add<ShowScoreTrigger>(Go("Show Score"), ("goToSceneAfter", "Next"), ("restartSceneAfter", "Again")));
+            Build(() => trigger = Add<ShowScoreTrigger>(Go("Show Score"), ("goToSceneAfter", "Next"), ("restartSceneAfter", "Again")), earlyReader: true);
             ScoreCounter.AddScore(3);
             Assert.Equal("3", _rig.ScoreText.text);
             var pop = Assert.Single(PopClones());

@@ -74,7 +74,7 @@ namespace Dalnoren.Tests
         }
 
         [Fact]
-        public void PathWithoutNodesRemovesItself()
+        public void ThePathEndsOnItsLastNodeAndWithoutNodesRemovesItself()
         {
             Load(() =>
             {
@@ -85,6 +85,22 @@ namespace Dalnoren.Tests
             });
             Assert.True(_navigation == null);
             Assert.Equal(new Vector3(1, 1, 0), _spoon.transform.position);
+
+            // The spoon ends on the path's last node, which still activates its objects.
+            Load(() =>
+            {
+                _spoon = Add<Spoon>(Go("Spoon", null, typeof(SpriteRenderer)), ("wineObject", Go("Wine")));
+                _glass = Go("Glass");
+                _glass.SetActive(false);
+                var path = Go("Spoon Path");
+                _navigation = Add<SpoonNavigation>(path, ("target", _spoon));
+                Node(path, 0, 0, Spoon.SpoonPhase.Start);
+                Node(path, 2, 1, Spoon.SpoonPhase.Start).activateThese = new[] { _glass };
+            });
+            Assert.False(_glass.activeSelf);
+            Seconds(3);
+            Assert.True(_glass.activeSelf);
+            Assert.Equal(new Vector3(2, 1, 0), _spoon.transform.position);
         }
 
         static SpoonNode Node(GameObject path, float x, float y, Spoon.SpoonPhase phase)

@@ -57,7 +57,8 @@ namespace Dalnoren.Animation
                 return;
 
             this.time += delta;
-            this.ratio = this.time / this.duration;
+            // A zero duration (coincident points) counts as already at the end.
+            this.ratio = this.duration > 0f ? this.time / this.duration : 1f;
             // Time past the end, negative while still running; lets a caller carry leftover time
             // into the next motion.
             this.excess = this.time - this.duration;

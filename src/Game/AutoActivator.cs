@@ -25,7 +25,7 @@ namespace Dalnoren.Game
         private void Awake()
         {
             // Set all objects to the opposite of equal at awake
-            if (!initializeOnAwake) Toggle(false);
+            if (initializeOnAwake) Toggle(false);
         }
 
         private void Toggle(bool on)

@@ -122,10 +122,10 @@ namespace Dalnoren.Game4
                         // when placed is unset.
                         GameObject toolTarget = target.placed == null ? target.gameObject : target.placed;
                         // An existing tooltip is kept unless overrideMessage is set. With it set,
-                        // another TooltipProvider is added beside the existing one.
-                        if (!toolTarget.TryGetComponent(out TooltipProvider _) || overrideMessage)
+                        // the existing TooltipProvider takes this one's text.
+                        if (!toolTarget.TryGetComponent(out TooltipProvider targetToolTip) || overrideMessage)
                         {
-                            TooltipProvider targetToolTip = toolTarget.AddComponent<TooltipProvider>();
+                            if (targetToolTip == null) targetToolTip = toolTarget.AddComponent<TooltipProvider>();
                             targetToolTip.CopyFrom(tooltip);
                         }
                     }

@@ -155,6 +155,12 @@ namespace Dalnoren.Game.Game3 {
             this.transform.localScale = _initialScale;
             this.transform.rotation = _initialRotation;
             this.transform.position = _initialPosition;
+
+            // Like a drop, a cancel clears the cached receiver and hides the placeholder.
+            if (original) {
+                _receiver = null;
+                _visualCopy.SetActive(false);
+            }
         }
 
         public override void OnDrop(Vector2 startPosition, Vector2 mousePosition) {
@@ -168,7 +174,7 @@ namespace Dalnoren.Game.Game3 {
                 drag._receiver = _receiver;
                 drag.broadCollider.enabled = false;
                 drag.narrowCollider.enabled = true;
-                drag.currentCollider = narrowCollider;
+                drag.currentCollider = drag.narrowCollider;
                 drag.clickable = false;
                 drag.original = false;
                 drag._spriteRenderer.maskInteraction = SpriteMaskInteraction.VisibleInsideMask;
